@@ -42,6 +42,7 @@ public class GameManager : MonoBehaviour
         {
             status = GameStatus.endGame;
             looseGame = true;
+            GameStatusControl();
         }
         else
         {
@@ -58,6 +59,7 @@ public class GameManager : MonoBehaviour
         }       
      
         status = GameStatus.endGame;
+        GameStatusControl();
        
     }
     public void GameStatusControl()
