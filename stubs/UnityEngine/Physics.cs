@@ -26,11 +26,10 @@ namespace UnityEngine
         internal override Vector3 extents => size * 0.5f;
     }
 
+    // radio 0.5, el de Unity
     public class SphereCollider : Collider
     {
-        public float radius = 0.5f;
-
-        internal override Vector3 extents => new Vector3(radius, radius, radius);
+        internal override Vector3 extents => new Vector3(0.5f, 0.5f, 0.5f);
     }
 
     public class Collision
@@ -38,13 +37,12 @@ namespace UnityEngine
         public GameObject gameObject;
     }
 
+    // masa 1
     public class Rigidbody : Component
     {
-        public float mass = 1;
+        internal Vector3 velocity;
 
-        public Vector3 velocity;
-
-        public void AddForce(Vector3 force) => velocity = velocity + force * (Time.deltaTime / mass);
+        public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
     }
 
     public struct Ray
@@ -65,7 +63,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        private static readonly Vector3 m_gravity = new Vector3(0, -9.81f, 0);
 
         private static HashSet<(Collider, Collider)> m_contacts = new HashSet<(Collider, Collider)>();
 
@@ -112,7 +110,7 @@ namespace UnityEngine
             {
                 var own = body.GetComponent<Collider>();
                 float bottom = own == null ? 0 : own.min.y;
-                body.velocity = body.velocity + gravity * Time.deltaTime;
+                body.velocity = body.velocity + m_gravity * Time.deltaTime;
                 body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
                 if (own == null || body.velocity.y > 0) continue;
                 // se apoya sobre un collider solido sobre el que baja

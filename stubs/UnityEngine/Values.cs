@@ -36,7 +36,7 @@ namespace UnityEngine
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
 
-        public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+        internal static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 
         public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
     }
@@ -44,7 +44,7 @@ namespace UnityEngine
     // el giro se guarda como angulos de Euler
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
+        internal Vector3 eulerAngles;
 
         public static Quaternion identity => default;
     }
