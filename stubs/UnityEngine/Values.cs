@@ -44,7 +44,7 @@ namespace UnityEngine
     // el giro se guarda como angulos de Euler
     public struct Quaternion
     {
-        internal Vector3 eulerAngles;
+        public Vector3 eulerAngles;
 
         public static Quaternion identity => default;
     }
