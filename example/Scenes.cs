@@ -43,7 +43,7 @@ public static class Scenes
         playerController.m_speed = 5;
         playerController.m_jump = 300;
         playerController.m_meshRotationSpeed = 0.005f;
-        Set(playerController, "m_rotationSpeed", 400f);
+        Set(playerController, "m_rotationSpeed", 100f);
         Set(playerController, "m_runSpeed", 3f);
 
         var pivot = Place("Pivot", player.transform.position, new Vector3(1, 1, 1));

@@ -148,27 +148,27 @@ public class CameraController : MonoBehaviour
         //estos if nos permiten que controlemos segun cuando estamos en estas posiciones y solo cambiamos la posicion cuando se de el compara respectivo en el if
         if (transform.localPosition.x < position.x)
         {
-            transform.localPosition = transform.localPosition + (Vector3.Lerp(new Vector3(transform.localPosition.x, 0, 0), new Vector3(position.x, 0, 0), cameraSpeed) * Time.deltaTime); 
+            transform.localPosition = transform.localPosition + (Vector3.Lerp(Vector3.zero, new Vector3(position.x - transform.localPosition.x, 0, 0), cameraSpeed) * Time.deltaTime); 
         }
         if (transform.localPosition.x > position.x)
         {
-            transform.localPosition = transform.localPosition - (Vector3.Lerp(new Vector3(transform.localPosition.x, 0, 0), new Vector3(position.x, 0, 0), cameraSpeed));
+            transform.localPosition = transform.localPosition - (Vector3.Lerp(Vector3.zero, new Vector3(transform.localPosition.x - position.x, 0, 0), cameraSpeed));
         }
         if (transform.localPosition.y < position.y)
         {
-            transform.localPosition = transform.localPosition + (Vector3.Lerp(new Vector3(0, transform.localPosition.y, 0), new Vector3(0, position.y, 0), cameraSpeed));
+            transform.localPosition = transform.localPosition + (Vector3.Lerp(Vector3.zero, new Vector3(0, position.y - transform.localPosition.y, 0), cameraSpeed));
         }
         if (transform.localPosition.y > position.y)
         {
-            transform.localPosition = transform.localPosition - (Vector3.Lerp(new Vector3(0, transform.localPosition.y, 0), new Vector3(0, position.y, 0), cameraSpeed));
+            transform.localPosition = transform.localPosition - (Vector3.Lerp(Vector3.zero, new Vector3(0, transform.localPosition.y - position.y, 0), cameraSpeed));
         }
         if (transform.localPosition.z < position.z)
         {
-            transform.localPosition = transform.localPosition - (Vector3.Lerp(new Vector3(0, 0, transform.localPosition.z), new Vector3(0, 0, position.z), cameraSpeed));
+            transform.localPosition = transform.localPosition + (Vector3.Lerp(Vector3.zero, new Vector3(0, 0, position.z - transform.localPosition.z), cameraSpeed));
         }
         if (transform.localPosition.z > position.z)
         {
-            transform.localPosition = transform.localPosition + (Vector3.Lerp(new Vector3(0, 0, transform.localPosition.z), new Vector3(0, 0, position.z), cameraSpeed));
+            transform.localPosition = transform.localPosition - (Vector3.Lerp(Vector3.zero, new Vector3(0, 0, transform.localPosition.z - position.z), cameraSpeed));
         }       
 
         

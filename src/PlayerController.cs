@@ -102,7 +102,7 @@ public class PlayerController : MonoBehaviour {
         {
             if (yMovement != 0)
             {
-                transform.Rotate(0, transform.position.y * m_rotationSpeed * Time.deltaTime * yMovement, 0);
+                transform.Rotate(0, m_rotationSpeed * Time.deltaTime * yMovement, 0);
             }
         }
     }
@@ -140,7 +140,7 @@ public class PlayerController : MonoBehaviour {
     private void Jump()
     {
         // este codigo no hace mas que comprobar si podemos saltar y presionamos la teclaasignada al salto, realizando la accion con el codigo de rigidbody
-        if (canJump && Input.GetButton("Jump"))
+        if (canJump && Input.GetButtonDown("Jump"))
         {
             m_animatorController.SetTrigger("Jump");
             rigidbody.AddForce(new Vector3(0, m_jump, 0));

@@ -62,10 +62,14 @@ public class Jobs
     {
         Program.Line("Jump");
         Program.Line("*10");
-        Assert.True(Player.position.y > 1);
+        float height = Player.position.y;
+        Assert.True(height > 1);
         Assert.True(Scenes.player.GetComponent<Animator>().GetBool("Jump"));
         Program.Line("*60");
         Assert.Equal(0.25, Player.position.y, 0.01);
+        Program.Line("Jump *11");
+        Assert.Equal(height, Player.position.y, 0.01);
+        Program.Line("*60");
         Program.Line("Crouch");
         Program.Line("Crouch Jump *20");
         Assert.True(Scenes.playerController.isCrouched);
@@ -88,6 +92,10 @@ public class Jobs
         Program.Line("*200");
         Assert.Equal(0, camera.transform.parent.eulerAngles.y, 0.01);
         Assert.Equal(camera.upBackPos, camera.transform.localPosition);
+        camera.upForwardPos = new Vector3(-1, -1, 2);
+        Program.Line("C");
+        Program.Line("*200");
+        Assert.Equal(camera.upForwardPos, camera.transform.localPosition);
     }
 
     [Fact]
