@@ -152,9 +152,9 @@ public class PlayerController : MonoBehaviour {
         isBearThere = thereIsBear;
     }
 
-    public void SetTimeToRun(bool noTimeToRun)
+    public void SetTimeToRun(bool timeToRun)
     {
-        isTimeToRun = noTimeToRun;
+        isTimeToRun = timeToRun;
     }
     private void OnDrawGizmosSelected()
     {
@@ -187,8 +187,8 @@ public class PlayerController : MonoBehaviour {
         yield return null;
     }
 
-    public void SetCanMove(bool cantMove)
+    public void SetCanMove(bool allowed)
     {
-        canMove = cantMove;
+        canMove = allowed;
     }
 }
