@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Una prueba por trabajo de ../shared/JOBS.md, con las escenas del ejemplo y la entrada que escribiria el jugador
+// Una prueba por cada cosa que hace el juego, con las escenas del ejemplo y la entrada que escribiria el jugador
 public class Jobs
 {
     static Jobs() => Scenes.Register();
